@@ -48,13 +48,16 @@ static class H
         return found;
     }
 
-    // Clicks the middle of the button with that label, as drawn in the last frame, and plays a frame.
+    // Clicks the middle of the button with that label, as drawn in the last frame, and plays two
+    // frames: the click's and the one that shows its outcome.
     public static void Click(string label)
     {
         var r = Engine.Gui.Find(g => g.Kind == "Button" && g.Text == label).Rect;
         Engine.Click(r.x + r.width / 2, r.y + r.height / 2);
-        Engine.Step();
+        Steps(2);
     }
+
+    public static Texture2D Tex(string name) => new Texture2D { name = name };
 
     public static string Drawn() => string.Join("|", Engine.Gui.ConvertAll(g => g.Text ?? g.Texture?.name));
 }
