@@ -16,7 +16,7 @@ public class MinionShooter : MonoBehaviour {
 
 
 	// Use this for initialization
-	void OnEnabled () { 
+	void OnEnable () { 
 	
 	Shot_Time_Holder= TimeBeforeFirstShot;
 	 
