@@ -57,6 +57,8 @@ static class H
         Steps(2);
     }
 
+    public static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"{expected} != {actual}");
+
     public static Texture2D Tex(string name) => new Texture2D { name = name };
 
     public static string Drawn() => string.Join("|", Engine.Gui.ConvertAll(g => g.Text ?? g.Texture?.name));
