@@ -101,19 +101,14 @@ public class ShootingTests
         Engine.SetKey(KeyCode.Space, true);
         H.Steps(55);
         var shot = H.All("shot(Clone)").Single().transform;
-        Assert.Equal((1f, 30f), (shot.position.x, shot.eulerAngles.z), new Near());
+        Assert.Equal(1, shot.position.x);
+        Assert.Equal(30, shot.eulerAngles.z, 3);
         Engine.SetKey(KeyCode.B, true);
         H.Steps(60);
         Engine.SetKey(KeyCode.B, false);
         Assert.Single(H.All("shot(Clone)"));
         Engine.Step();
         Assert.Equal(2, H.All("shot(Clone)").Count);
-    }
-
-    class Near : System.Collections.Generic.IEqualityComparer<(float, float)>
-    {
-        public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) + System.Math.Abs(a.Item2 - b.Item2) < 1e-3;
-        public int GetHashCode((float, float) a) => 0;
     }
 
     [Fact]
