@@ -211,7 +211,7 @@ namespace UnityEngine
                 if (pair.Key is Component c && !(c is Transform))
                     for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                         foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                            if ((f.Attributes & FieldAttributes.NotSerialized) == 0)
+                            if (!f.IsDefined(typeof(NonSerializedAttribute), false))
                             {
                                 object value = f.GetValue(c);
                                 f.SetValue(pair.Value, value is Object o && map.TryGetValue(o, out Object mapped) ? mapped : value);
