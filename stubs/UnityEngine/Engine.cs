@@ -64,7 +64,7 @@ namespace UnityEngine
             if (Time.timeScale != 0)
             {
                 Send("FixedUpdate");
-                foreach (GameObject g in objects.ToList())
+                foreach (GameObject g in objects)
                     if (g.InScene && g.ActiveInHierarchy)
                         foreach (Rigidbody body in g.components.OfType<Rigidbody>())
                             g.transform.position += body.velocity * Time.deltaTime;

@@ -54,8 +54,6 @@ namespace UnityEngine
         internal bool active = true, prefab, kept;
         readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
