@@ -41,7 +41,7 @@ namespace UnityEngine
             {
                 bool was = isEnabled;
                 isEnabled = value;
-                if (!was && value && this is MonoBehaviour b && b.awoken && owner.InScene && owner.ActiveInHierarchy) b.Call("OnEnable");
+                if (!was && value && this is MonoBehaviour b && b.awoken && owner.InPlay) b.Call("OnEnable");
             }
         }
     }

@@ -65,7 +65,7 @@ namespace UnityEngine
             {
                 Send("FixedUpdate");
                 foreach (GameObject g in objects)
-                    if (g.InScene && g.ActiveInHierarchy)
+                    if (g.InPlay)
                         foreach (Rigidbody body in g.components.OfType<Rigidbody>())
                             g.transform.position += body.velocity * Time.deltaTime;
             }
@@ -148,7 +148,7 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b)
         {
-            return b.Alive && b.awoken && b.enabled && b.owner.InScene && b.owner.ActiveInHierarchy;
+            return b.Alive && b.awoken && b.enabled && b.owner.InPlay;
         }
 
         static void Send(string message)
@@ -162,7 +162,7 @@ namespace UnityEngine
             List<MonoBehaviour> waking = pending.ToList();
             pending.Clear();
             foreach (MonoBehaviour b in waking)
-                if (!b.awoken && b.Alive && b.owner.InScene && b.owner.ActiveInHierarchy) b.Wake();
+                if (!b.awoken && b.Alive && b.owner.InPlay) b.Wake();
         }
 
         // The object has just become active: its behaviours wake, or are enabled again.

@@ -76,6 +76,9 @@ namespace UnityEngine
         // In the scene: alive and not part of a prefab (Engine.Prefab).
         internal bool InScene { get { return Alive && !transform.Root.gameObject.prefab; } }
 
+        // In the scene and active: what gets messages, frames and Find.
+        internal bool InPlay { get { return InScene && ActiveInHierarchy; } }
+
         internal void Attach(Component c)
         {
             c.owner = this;
@@ -99,12 +102,12 @@ namespace UnityEngine
         {
             bool was = ActiveInHierarchy;
             active = value;
-            if (!was && ActiveInHierarchy && InScene) Engine.Activate(this);
+            if (!was && InPlay) Engine.Activate(this);
         }
 
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(g => g.name == name && g.InScene && g.ActiveInHierarchy);
+            return Engine.objects.FirstOrDefault(g => g.name == name && g.InPlay);
         }
 
         // Calls the method, whatever its access, on every MonoBehaviour of this object.
