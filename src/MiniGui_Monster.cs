@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Quick-time-event overlay. Awake rolls one to seven prompts; OnGUI draws them and takes presses
-/// in order, one prompt per accepted press. The trigger freezes the game by setting Time.timeScale
-/// to 0.
+/// Quick-time-event overlay. Awake rolls one to seven prompts; once the trigger has fired, OnGUI
+/// draws them and takes presses in order, one prompt per accepted press. The trigger freezes the
+/// game by setting Time.timeScale to 0.
 /// </summary>
 public class MiniGui_Monster : MonoBehaviour {
 	
@@ -44,9 +44,9 @@ public class MiniGui_Monster : MonoBehaviour {
 	
 	void Awake()
 	{
-		// Time.time still advances while Time.timeScale is 0, so this gate and every later reset
-		// measure real spacing between presses even during the freeze.
-		Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+		// Time.realtimeSinceStartup still advances while Time.timeScale is 0, so this gate and every
+		// later reset measure real spacing between presses even during the freeze.
+		Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 		// This must run before anything reads Spot_1..Spot_7 or Rand_Spot_1..Rand_Spot_7. Only the
 		// first howManyButtoons spots get a value, and OnGUI only draws and checks that many.
 		Activate_Button_Region();
@@ -108,6 +108,7 @@ public class MiniGui_Monster : MonoBehaviour {
 	
 	void OnGUI()
 	{		
+		if(ActivateGui == false) return;
 		// The draw count follows howManyButtoons. Values outside 1..7 draw nothing.
 		switch (howManyButtoons)
 		{
@@ -170,7 +171,7 @@ public class MiniGui_Monster : MonoBehaviour {
 		
 		// A press is accepted only after the spacing time has passed since the last accepted
 		// press, or since Awake for the first one. Presses before then are ignored, not queued.
-		if(Time.time > Holder_Button_Spacing_Time)
+		if(Time.realtimeSinceStartup > Holder_Button_Spacing_Time)
 		{
 			// Button_List_CountDown names the prompt being answered, starting at 1. Each accepted
 			// press moves it on by one. It is not capped at howManyButtoons, so past the last
@@ -184,7 +185,7 @@ public class MiniGui_Monster : MonoBehaviour {
 				{
 					// The delay restarts only on an accepted press, so after one press the player
 					// must wait Button_Spacing_Time (0.3 s by default) before the next.
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					// These thresholds must stay identical to the ones in Activate_Button_Region.
 					// A prompt drawn as A is the one that counts A as right. The roll 2.5 shows A
 					// and is right for A. The roll 1.5 shows B. The roll 0.5 shows C.
@@ -198,7 +199,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					// Strict bounds on both sides. A roll of exactly 1 or exactly 2 is not B.
 					// Activate_Button_Region shows it as C, and here only C counts as right for
 					// it.
@@ -210,7 +211,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					// Only rolls below 1 count C as right. Activate_Button_Region shows C for any
 					// roll not above 2 and not strictly between 1 and 2, which also covers exactly
 					// 1 and exactly 2. A C prompt rolled at exactly 1 or 2 therefore marks a
@@ -227,7 +228,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 2:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_2 > 2){
 						Spot_2 = Right_Button_Pressed_A;
 					}else{
@@ -236,7 +237,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_2 > 1 && Rand_Spot_2 < 2){
 						Spot_2 = Right_Button_Pressed_B;
 					}else{
@@ -245,7 +246,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_2 < 1){
 						Spot_2 = Right_Button_Pressed_C;
 					}else{
@@ -258,7 +259,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 3:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_3 > 2){
 						Spot_3 = Right_Button_Pressed_A;
 					}else{
@@ -267,7 +268,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_3 > 1 && Rand_Spot_3 < 2){
 						Spot_3 = Right_Button_Pressed_B;
 					}else{
@@ -276,7 +277,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_3 < 1){
 						Spot_3 = Right_Button_Pressed_C;
 					}else{
@@ -289,7 +290,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 4:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_4 > 2){
 						Spot_4 = Right_Button_Pressed_A;
 					}else{
@@ -298,7 +299,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_4 > 1 && Rand_Spot_4 < 2){
 						Spot_4 = Right_Button_Pressed_B;
 					}else{
@@ -307,7 +308,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_4 < 1){
 						Spot_4 = Right_Button_Pressed_C;
 					}else{
@@ -320,7 +321,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 5:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_5 > 2){
 						Spot_5 = Right_Button_Pressed_A;
 					}else{
@@ -329,7 +330,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_5 > 1 && Rand_Spot_5 < 2){
 						Spot_5 = Right_Button_Pressed_B;
 					}else{
@@ -338,7 +339,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_5 < 1){
 						Spot_5 = Right_Button_Pressed_C;
 					}else{
@@ -351,7 +352,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 6:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_6 > 2){
 						Spot_6 = Right_Button_Pressed_A;
 					}else{
@@ -360,7 +361,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_6 > 1 && Rand_Spot_6 < 2){
 						Spot_6 = Right_Button_Pressed_B;
 					}else{
@@ -369,7 +370,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_6 < 1){
 						Spot_6 = Right_Button_Pressed_C;
 					}else{
@@ -382,7 +383,7 @@ public class MiniGui_Monster : MonoBehaviour {
 			case 7:
 				if(CFInput.GetButtonDown("A"))
 				{
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_7 > 2){
 						Spot_7 = Right_Button_Pressed_A;
 					}else{
@@ -391,7 +392,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("B")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_7 > 1 && Rand_Spot_7 < 2){
 						Spot_7 = Right_Button_Pressed_B;
 					}else{
@@ -400,7 +401,7 @@ public class MiniGui_Monster : MonoBehaviour {
 					}
 					Button_List_CountDown++;
 				}else if (CFInput.GetButtonDown("C")) {
-					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.time;
+					Holder_Button_Spacing_Time = Button_Spacing_Time + Time.realtimeSinceStartup;
 					if(Rand_Spot_7 < 1){
 						Spot_7 = Right_Button_Pressed_C;
 					}else{
@@ -433,8 +434,9 @@ public class MiniGui_Monster : MonoBehaviour {
 		if(other.gameObject == Hitbox)
 		{
 			GuiEnemyCutScene.SetActive(true);
-			// TimeHolder is set from Time.time, which keeps advancing while timeScale is 0.
-			TimeHolder = Whole_Anime_time + Time.time;
+			// TimeHolder is set from Time.realtimeSinceStartup, which keeps advancing while timeScale
+			// is 0.
+			TimeHolder = Whole_Anime_time + Time.realtimeSinceStartup;
 			ActivateGui = true;
 			// This freezes scaled time and physics. Unscaled time, OnGUI and input keep running,
 			// so prompts can still be answered.

@@ -203,12 +203,20 @@ public class MenuTests
         return m;
     }
 
+    static void Open(MiniGui_Monster m)
+    {
+        m.gameObject.SendMessage("OnTriggerEnter", m.Hitbox.AddComponent<Collider>());
+        Engine.Step();
+    }
+
     [Fact]
     public void OverlayRollsItsPromptsAndOpensOnlyForTheHitbox()
     {
         for (int n = 1; n <= 7; n++)
         {
             var m = Overlay(n);
+            Assert.Empty(Engine.Gui);
+            Open(m);
             Assert.Equal(n, Engine.Gui.Count);
             for (int i = 1; i <= n; i++)
             {
@@ -219,8 +227,10 @@ public class MenuTests
         var overlay = Overlay(1);
         Assert.False(overlay.GuiEnemyCutScene.activeSelf);
         H.Hit(overlay);
+        Engine.Step();
         Assert.False(overlay.GuiEnemyCutScene.activeSelf);
-        overlay.gameObject.SendMessage("OnTriggerEnter", overlay.Hitbox.AddComponent<Collider>());
+        Assert.Empty(Engine.Gui);
+        Open(overlay);
         Assert.True(overlay.GuiEnemyCutScene.activeSelf);
         Assert.Equal(0, Time.timeScale);
     }
@@ -230,7 +240,7 @@ public class MenuTests
     [Fact]
     public void OverlayMarksRightAndWrongAnswers()
     {
-        Overlay(2);
+        Open(Overlay(2));
         H.Steps(20);
         string first = Prompt(0).Substring(6, 1), wrong = Prompt(1)[6] == 'A' ? "C" : "A";
         H.Press(first);
@@ -241,13 +251,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void OverlayIgnoresPressesTooSoonAfterTheLastEvenWhileFrozen()
+    public void OverlayIgnoresPressesBeforeItOpensAndTooSoonAfterTheLastEvenWhileFrozen()
     {
         var m = Overlay(2);
-        m.gameObject.SendMessage("OnTriggerEnter", m.Hitbox.AddComponent<Collider>());
-        H.Press("B");
-        Assert.StartsWith("Press_", Prompt(0));
         H.Steps(20);
+        H.Press("B");
+        Open(m);
+        Assert.StartsWith("Press_", Prompt(0));
         H.Press("B");
         H.Press("B");
         Assert.EndsWith("_B", Prompt(0));

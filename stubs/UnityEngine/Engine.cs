@@ -17,7 +17,6 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static string levelToLoad;
         static int levelIndexToLoad, frame;
-        static float scaledTime;
 
         // The level names in build order.
         public static List<string> Levels = new List<string>();
@@ -50,9 +49,9 @@ namespace UnityEngine
         public static void Step(float seconds = 0.02f)
         {
             frame++;
-            Time.time += seconds;
+            Time.realtimeSinceStartup += seconds;
             Time.deltaTime = seconds * Time.timeScale;
-            scaledTime += Time.deltaTime;
+            Time.time += Time.deltaTime;
             Input.NextFrame();
             WakePending();
             foreach (MonoBehaviour b in Behaviours())
@@ -72,7 +71,7 @@ namespace UnityEngine
             Send("Update");
             foreach (Routine r in routines.ToList())
                 if (!r.owner.Alive) routines.Remove(r);
-                else if (r.frame < frame && scaledTime + 1e-4f >= r.wakeAt) Advance(r);
+                else if (r.frame < frame && Time.time + 1e-4f >= r.wakeAt) Advance(r);
             GUI.records = new List<GuiRecord>();
             Send("OnGUI");
             Gui = GUI.records;
@@ -97,7 +96,7 @@ namespace UnityEngine
             routines.Clear();
             levelToLoad = null;
             frame = 0;
-            scaledTime = Time.time = Time.deltaTime = 0;
+            Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0;
             Time.timeScale = 1;
             Input.Reset();
             Screen.width = 1920;
@@ -192,7 +191,7 @@ namespace UnityEngine
                 return;
             }
             WaitForSeconds wait = r.steps.Current as WaitForSeconds;
-            r.wakeAt = scaledTime + (wait == null ? 0 : wait.seconds);
+            r.wakeAt = Time.time + (wait == null ? 0 : wait.seconds);
             r.frame = frame;
             if (!routines.Contains(r)) routines.Add(r);
         }
@@ -244,6 +243,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
     }
