@@ -40,7 +40,8 @@ public class BossAi : MonoBehaviour {
 	void Start () {
 		bossAi = this;
 		TimeTemp = TimeBefore_Next_Move + Time.time;
-		target = GoHere1;
+		target = new GameObject("BossTarget").transform;
+		target.position = GoHere1.position;
 		Holder_TimeBeforeStateChange = TimeBeforeStateChange + Time.time;
 	}
 	

@@ -372,6 +372,7 @@ public class PlayerTests
     public void BossFloatsBetweenWaypointsChasesAndRerollsItsState()
     {
         Engine.Reset();
+        Random.seed = 0;
         var b = H.Add<BossAi>("boss");
         b.Player = H.Obj("Player", 0, 50).transform;
         for (int i = 1; i <= 9; i++) typeof(BossAi).GetField("GoHere" + i).SetValue(b, H.Obj("go" + i, 10 * i).transform);
@@ -383,7 +384,8 @@ public class PlayerTests
         H.Steps(10);
         Assert.Equal(new Vector3(10, 0, 0), b.transform.position);
         H.Steps(50);
-        Assert.Contains(b.transform.position.x, Enumerable.Range(1, 9).Select(i => 10f * i));
+        Assert.Contains(b.transform.position.x, Enumerable.Range(2, 8).Select(i => 10f * i));
+        Assert.Equal(new Vector3(10, 0, 0), b.GoHere1.position);
         b.CurrentState = 2;
         var from = b.transform.position;
         H.Steps(50);
