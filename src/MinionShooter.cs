@@ -18,7 +18,7 @@ public class MinionShooter : MonoBehaviour {
 	// Use this for initialization
 	void OnEnable () { 
 	
-	Shot_Time_Holder= TimeBeforeFirstShot;
+	Shot_Time_Holder= TimeBeforeFirstShot + Time.time;
 	 
 	}
 	// Update is called once per frame

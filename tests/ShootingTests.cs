@@ -115,6 +115,7 @@ public class ShootingTests
     public void MinionHoldsItsFirstShotThenFiresEveryOneToThreeSeconds()
     {
         Engine.Reset();
+        H.Steps(100);
         var m = H.Add<MinionShooter>("minion");
         m.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 45));
         m.Minion_Muzzle = H.Obj("muzzle", 2, 3).transform;
