@@ -49,7 +49,7 @@ public class PointSystem : MonoBehaviour
 
 			MinionCountObject.SetActive(true);
 
-			Object_Coin_CountCountText.SetActive(true);		
+			Object_Coin_CountCountText.SetActive(HarrierStageOrNo == false);		
 			GameState = 1;
 
 			MaxBadGuyMinionInScene = HarrierGameManager.harrierGameManager.MaxBadGuyMinionInScene;

@@ -38,6 +38,7 @@ public class StageTests
         p.ShowAndStart();
         Engine.Step();
         Assert.Equal(1, p.GameState);
+        Assert.False(p.Object_Coin_CountCountText.activeSelf);
         Assert.Equal("SCORE:  0", Score(p));
         Assert.Equal("15", p.MinionCountText.text);
         p.MinionKilled();
