@@ -62,8 +62,8 @@ public class MinionSpawner : MonoBehaviour {
 	}//END OF UPDATE
 	
 	void CreateInNewSpace(){
-		// Integer Random.Range excludes the upper bound, so this returns 1 to 4.
-		int randRound = Mathf.RoundToInt (Random.Range(1, 5));
+		// Integer Random.Range excludes the upper bound, so this returns 1 to 5.
+		int randRound = Mathf.RoundToInt (Random.Range(1, 6));
 			switch (randRound)
 			{
 			  case 1 :

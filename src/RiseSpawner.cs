@@ -25,9 +25,9 @@ public class RiseSpawner : MonoBehaviour {
 			if(Holder_TimeBeforenextSpawn < Time.time)
 			{
 				Random.seed = System.Environment.TickCount;
-				// The integer range excludes HowManyObjects, so with 5 this picks Transform_1 to
-				// Transform_4.
-				var  nextLoc = Random.Range(1,HowManyObjects);
+				// The integer range excludes its upper end, so with 5 this picks Transform_1 to
+				// Transform_5.
+				var  nextLoc = Random.Range(1,HowManyObjects + 1);
 				switch (nextLoc)
 				{
 				case 1:

@@ -154,7 +154,7 @@ public class StageTests
         Spawner();
         Engine.Step();
         var first = H.All("Minion(Clone)").Single().transform.position;
-        Assert.Contains(first.x, new[] { 100f, 200f, 300f, 400f });
+        Assert.Contains(first.x, new[] { 100f, 200f, 300f, 400f, 500f });
         Assert.Equal(-50, first.y);
         Assert.Equal(1, p.CurrentMinionAmount);
         H.Steps(155);
@@ -271,6 +271,14 @@ public class StageTests
         p.GameState = 5;
         H.Steps(150);
         Assert.Equal(2, Clones("rise"));
+        p.GameState = 1;
+        r.TimeBeforenextSpawn = 0;
+        for (int i = 0; i < 200 && !H.All("rise(Clone)").Exists(g => g.transform.position.x == 500); i++)
+        {
+            System.Threading.Thread.Sleep(1);
+            Engine.Step();
+        }
+        Assert.Contains(spots[4].position, H.All("rise(Clone)").Select(g => g.transform.position));
     }
 
     [Fact]
