@@ -17,7 +17,7 @@ public class MinionPower : MonoBehaviour {
 	void FixedUpdate () {
 		
 		
-		if(PowerAmount==0){
+		if(PowerAmount<=0){
 		GameObject Spawned = Instantiate( ExploFab, this.transform.position, Quaternion.identity )as GameObject;
 		//POINT SYSTEM
 		 PointSystem.pointSystem.MinionKilled();

@@ -189,7 +189,7 @@ public class StageTests
     }
 
     [Fact]
-    public void MinionDiesOnTheEighthHit()
+    public void MinionDiesOnTheEighthHitAlsoWhenTwoLandInOneStep()
     {
         var p = Stage();
         var m = H.Add<MinionPower>("minion", 5, 6, 7);
@@ -198,7 +198,7 @@ public class StageTests
         H.Hit(m, 7);
         Engine.Step();
         Assert.True(m != null);
-        H.Hit(m);
+        H.Hit(m, 2);
         Engine.Step();
         Assert.True(m == null);
         Assert.Equal(new Vector3(5, 6, 7), GameObject.Find("Boom(Clone)").transform.position);
