@@ -61,10 +61,10 @@ public class HarrierMionMoveAround : MonoBehaviour {
 	
 	
 	void Update () {
-		// Reseeding UnityEngine.Random here changes the shared sequence that every other script
-		// draws from.
+		// Reseeds the shared UnityEngine.Random from the system tick count, each frame, as the
+		// spawners do, so the seed does not come from the sequence it restarts.
 		int RandMinionID=(Random.Range(1, 100)); 
-		Random.seed=RandMinionID;
+		Random.seed=System.Environment.TickCount;
 			
 		
 		
