@@ -63,7 +63,6 @@ public class HarrierMionMoveAround : MonoBehaviour {
 	void Update () {
 		// Reseeds the shared UnityEngine.Random from the system tick count, each frame, as the
 		// spawners do, so the seed does not come from the sequence it restarts.
-		int RandMinionID=(Random.Range(1, 100)); 
 		Random.seed=System.Environment.TickCount;
 			
 		
