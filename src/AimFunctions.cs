@@ -120,7 +120,7 @@ public class AimFunctions : MonoBehaviour {
 			// Setting eulerAngles replaces the whole zero quaternion. Only the Z of
 			// BulletAimDirect is ever nonzero.
 			Tempor.eulerAngles = new Vector3(BulletAimDirect.x, BulletAimDirect.y,BulletAimDirect.z);
-			var h = Instantiate(BulletShoot, AimHolder.position, Tempor) as GameObject;
+			Instantiate(BulletShoot, AimHolder.position, Tempor);
 			
 			audio.Play();
 		}

@@ -27,7 +27,7 @@ public class BombDropper : MonoBehaviour {
 		if (CFInput.GetButtonDown("Bomb") && TimeTemp < Time.time) {
 			TimeTemp = TimeBeforeWeCanDropNewBomb + Time.time;
 			
-			var h = Instantiate(BulletShoot, transform.position, transform.rotation) as GameObject;
+			Instantiate(BulletShoot, transform.position, transform.rotation);
 
 		}
 		else if (Input.GetKey("space") && TimeTemp < Time.time)

@@ -28,7 +28,7 @@ public class BossShooter : MonoBehaviour {
 
 			// One projectile per TimeBefore_Next_Shot seconds, spawned facing Aim_3's forward
 			// axis.
-			var h = Instantiate(Boss_Projectile,Aim_3.position, Aim_3.rotation) as GameObject;
+			Instantiate(Boss_Projectile,Aim_3.position, Aim_3.rotation);
 		}
 		
 	}

@@ -18,7 +18,7 @@ public class CoinCollected : MonoBehaviour {
         PointSystem.pointSystem.CoinCollected();
 		
 		// The sound is a separate object, so it outlives the coin destroyed below.
-		GameObject clone = Instantiate(CoinSoundObject, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(CoinSoundObject, transform.position, Quaternion.identity);
 		Destroy(gameObject);
 		
   }

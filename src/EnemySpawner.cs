@@ -43,37 +43,29 @@ public class EnemySpawner : MonoBehaviour
 				switch(Mathf.Abs(RandomNum))
 				{
 				case 1:
-					GameObject clone1;
 					// Every Spawn field must be assigned; a null one throws when it is picked.
-					clone1 = Instantiate(EnemyThingyPrefab, Spawn1.position, Spawn1.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn1.position, Spawn1.rotation);
 					break;
 				case 2:
-					GameObject clone2;
-					clone2 = Instantiate(EnemyThingyPrefab, Spawn2.position, Spawn2.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn2.position, Spawn2.rotation);
 					break;
 				case 3:
-					GameObject clone3;
-					clone3 = Instantiate(EnemyThingyPrefab, Spawn3.position, Spawn3.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn3.position, Spawn3.rotation);
 					break;
 				case 4:
-					GameObject clone4;
-					clone4 = Instantiate(EnemyThingyPrefab, Spawn4.position, Spawn4.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn4.position, Spawn4.rotation);
 					break;
 				case 5:
-					GameObject clone5;
-					clone5 = Instantiate(EnemyThingyPrefab, Spawn5.position, Spawn5.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn5.position, Spawn5.rotation);
 					break;
 				case 6:
-					GameObject clone6;
-					clone6 = Instantiate(EnemyThingyPrefab, Spawn6.position, Spawn6.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn6.position, Spawn6.rotation);
 					break;
 				case 7:
-					GameObject clone7;
-					clone7 = Instantiate(EnemyThingyPrefab, Spawn7.position, Spawn7.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn7.position, Spawn7.rotation);
 					break;
 				case 8:
-					GameObject clone8;
-					clone8 = Instantiate(EnemyThingyPrefab, Spawn8.position, Spawn8.rotation) as GameObject;
+					Instantiate(EnemyThingyPrefab, Spawn8.position, Spawn8.rotation);
 					break;
 				}
 

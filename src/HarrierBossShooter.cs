@@ -101,7 +101,7 @@ public class HarrierBossShooter : MonoBehaviour {
 
 		
 		// Spawned at the muzzle with no rotation.
-		GameObject clone = Instantiate(Next_Up_Object, Muzzle.position, Quaternion.identity) as GameObject;
+		Instantiate(Next_Up_Object, Muzzle.position, Quaternion.identity);
 	
 	}
 }

@@ -59,7 +59,7 @@ public class HarrierRandowmSpawner : MonoBehaviour {
 			if(Holder_TimeBeforenextSpawn< Time.time){
 			Holder_TimeBeforenextSpawn = TimeBeforenextSpawn +Time.time;
    			// Spawn x is random between Xmin and Xmax, and y and z come from the spawner.
-   			GameObject Spawned = Instantiate(HarrierObject_2, new Vector3 (Random.Range(Xmin.position.x, Xmax.position.x),transform.position.y, transform.position.z), Quaternion.identity )as GameObject;
+   			Instantiate(HarrierObject_2, new Vector3 (Random.Range(Xmin.position.x, Xmax.position.x),transform.position.y, transform.position.z), Quaternion.identity );
  				
 			}//end if time
 		}//end if 1
@@ -96,7 +96,7 @@ public class HarrierRandowmSpawner : MonoBehaviour {
 			    break;
 			}
 			Holder_TimeBeforenextSpawn = TimeBeforenextSpawn +Time.time;
-   			 GameObject Spawned = Instantiate(Next_Up_Object, new Vector3 (Random.Range(Xmin.position.x, Xmax.position.x),transform.position.y, transform.position.z), Quaternion.identity )as GameObject;
+   			 Instantiate(Next_Up_Object, new Vector3 (Random.Range(Xmin.position.x, Xmax.position.x),transform.position.y, transform.position.z), Quaternion.identity );
  				
 			}//end if time
 		

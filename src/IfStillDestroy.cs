@@ -27,7 +27,7 @@ public class IfStillDestroy : MonoBehaviour {
 		{
 			if(Old_Ypos == transform.position.y)
 			{
-				GameObject clone = Instantiate(ExploFab, transform.position, Quaternion.identity) as GameObject;
+				Instantiate(ExploFab, transform.position, Quaternion.identity);
 				Destroy(gameObject);
 			}	
 		}

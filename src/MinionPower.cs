@@ -18,7 +18,7 @@ public class MinionPower : MonoBehaviour {
 		
 		
 		if(PowerAmount<=0){
-		GameObject Spawned = Instantiate( ExploFab, this.transform.position, Quaternion.identity )as GameObject;
+		Instantiate( ExploFab, this.transform.position, Quaternion.identity );
 		//POINT SYSTEM
 		 PointSystem.pointSystem.MinionKilled();
 			Destroy(gameObject); 

@@ -51,7 +51,7 @@ public class MinionSpawner : MonoBehaviour {
 			CreateInNewSpace();
 			Holder_TimeBeforenextSpawn =TimeBeforenextSpawn +Time.time;
    			 // Each spawn is reported to PointSystem so minions can be counted.
-   			 GameObject Spawned = Instantiate(Next_Up_Object, Go, Quaternion.identity )as GameObject;
+   			 Instantiate(Next_Up_Object, Go, Quaternion.identity );
  				
  				//POINT SYSTEM
  					PointSystem.pointSystem.MinionSpawned(); 

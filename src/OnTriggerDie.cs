@@ -18,7 +18,7 @@ public class OnTriggerDie : MonoBehaviour {
 	/// Any trigger contact spawns the explosion at this spot, then removes this object.
 	/// </summary>
 	void OnTriggerEnter() {
-		GameObject clone = Instantiate(ExploFab, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(ExploFab, transform.position, Quaternion.identity);
 		Destroy(gameObject);
 		
 	}

@@ -49,7 +49,7 @@ public class RiseSpawner : MonoBehaviour {
 				
 				Holder_TimeBeforenextSpawn = TimeBeforenextSpawn + Time.time;
 				
-				var h = Instantiate(SpawnThis, Next_Up_Loc.position, Quaternion.identity) as GameObject;
+				Instantiate(SpawnThis, Next_Up_Loc.position, Quaternion.identity);
 			}
 		}
 	}

@@ -30,7 +30,7 @@ public class ShipShooterScript : MonoBehaviour {
 		if(Input.GetKey(KeyCode.Space)&&TimeTemp< Time.time&&!Input.GetKey(KeyCode.B)){
    			TimeTemp =TimeBeforeWeCanDropNewBomb +Time.time;
    			
-   			GameObject Spawned = Instantiate( BulletShoot, transform.position, BulletRotREF )as GameObject;
+   			Instantiate( BulletShoot, transform.position, BulletRotREF );
 			
 		}//end if
 	

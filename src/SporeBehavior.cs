@@ -32,7 +32,7 @@ GameObject targetObject;
 	/// Any trigger contact spawns the death effect and removes the spore.
 	/// </summary>
 	void OnTriggerEnter(){
-	GameObject Spawned = Instantiate(SporeDiePrefab, this.transform.position, Quaternion.identity )as GameObject;
+	Instantiate(SporeDiePrefab, this.transform.position, Quaternion.identity );
 	Destroy(gameObject);
 	}
 }//end of script

@@ -92,7 +92,7 @@ public class pointSystem : MonoBehaviour {
 			// Death comes on a hit taken while the bar is already empty, not on the hit that
 			// empties it.
 			HUman2dController.hUman2dController.Die();
-			GameObject CameraFadeIn = Instantiate (FadeInPrefab, FadeInPlace.position, Quaternion.identity)as GameObject;
+			Instantiate (FadeInPrefab, FadeInPlace.position, Quaternion.identity);
 		}
 	}
 
