@@ -115,12 +115,9 @@ public class AimFunctions : MonoBehaviour {
 		// holding for 2 seconds gives about five shots.
 		if (Input.GetKey(KeyCode.RightShift) && ShotTimeTemp < Time.time) {
 			ShotTimeTemp = TimeBeforeWe_Shoot + Time.time;
-			var Tempor = new Quaternion(0,0,0,0);
 			
-			// Setting eulerAngles replaces the whole zero quaternion. Only the Z of
-			// BulletAimDirect is ever nonzero.
-			Tempor.eulerAngles = new Vector3(BulletAimDirect.x, BulletAimDirect.y,BulletAimDirect.z);
-			Instantiate(BulletShoot, AimHolder.position, Tempor);
+			// Only the Z of BulletAimDirect is ever nonzero.
+			Instantiate(BulletShoot, AimHolder.position, Quaternion.Euler(BulletAimDirect));
 			
 			audio.Play();
 		}

@@ -32,7 +32,7 @@ public class MinionShooter : MonoBehaviour {
 			
 				
 				// The bullet starts at Minion_Muzzle with this object's rotation.
-				Instantiate( MinionBullet, Minion_Muzzle.position, new Quaternion(transform.rotation.x,transform.rotation.y,transform.rotation.z,transform.rotation.w));
+				Instantiate( MinionBullet, Minion_Muzzle.position, transform.rotation);
 
 	}//END IF TIME
 	

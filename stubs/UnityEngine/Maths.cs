@@ -100,7 +100,6 @@ namespace UnityEngine
                 else { ey = System.Math.Atan2(-m20, m00); ez = 0; }
                 return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
             }
-            set { this = Euler(value); }
         }
 
         static float Degrees(double radians)
