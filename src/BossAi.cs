@@ -18,7 +18,6 @@ public class BossAi : MonoBehaviour {
 	public Transform GoHere8;	
 	public Transform GoHere9;
 	public Transform MoveOffScreen;
-	private float GoHereFactor;
 	private float TimeTemp;
 	public float ChaseSpeed = .5f;
 	public float speed = 3.0F;
@@ -106,12 +105,8 @@ public class BossAi : MonoBehaviour {
 
 	private void MoveTo()
 	{
-		// The integer overload returns 1 to 9, one per waypoint, so the rounding leaves it
-		// unchanged.
-		GoHereFactor = Random.Range(1,10);
-		var factorRounded = Mathf.RoundToInt(GoHereFactor);
-			
-		switch (factorRounded)
+		// The integer overload returns 1 to 9, one per waypoint.
+		switch (Random.Range(1,10))
 		{
 			case 1:
 			target.position = GoHere1.position;

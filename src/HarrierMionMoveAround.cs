@@ -12,8 +12,6 @@ public class HarrierMionMoveAround : MonoBehaviour {
 	public float TimeBefore_Switching_TransformTOLerp2=3;
 	float Holder_TimeBefore_Switching_TransformTOLerp2;
 
-	float GoHereFactor;
-
 	Transform target;
 
 	Transform Holder_GoHere;
@@ -87,10 +85,7 @@ public class HarrierMionMoveAround : MonoBehaviour {
 	void MoveTo(){
 	
 		// Integer Random.Range excludes the upper bound, so this returns 1 to 4.
-		GoHereFactor= Random.Range(1, 5);
-	
-		int randRound = Mathf.RoundToInt ( GoHereFactor );
-			switch (randRound)
+			switch (Random.Range(1, 5))
 			{
 			  case 1 :
 			    Go = GoHere1.position; 

@@ -63,8 +63,7 @@ public class MinionSpawner : MonoBehaviour {
 	
 	void CreateInNewSpace(){
 		// Integer Random.Range excludes the upper bound, so this returns 1 to 5.
-		int randRound = Mathf.RoundToInt (Random.Range(1, 6));
-			switch (randRound)
+			switch (Random.Range(1, 6))
 			{
 			  case 1 :
 			    Go=Instanciate_Here_1.position;

@@ -178,8 +178,6 @@ namespace UnityEngine
 
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 
-        public static int RoundToInt(float f) { return (int)System.Math.Round(f, System.MidpointRounding.ToEven); }
-
         public static int Abs(int value) { return System.Math.Abs(value); }
 
         public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
