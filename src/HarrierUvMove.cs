@@ -28,21 +28,19 @@ private Vector2 TexVect2;
 		if(Input.GetAxis("HarHor") > 0.5){
 	    // Vertical offset follows total time, so it keeps scrolling while x changes only with
 	    // input.
-	    renderer.material.SetTextureOffset ("_MainTex", new Vector2(Xoffset * 1.00f * ClimbFactor, Yoffset * Time.time * scrollSpeed));		
+	    renderer.material.SetTextureOffset ("_MainTex", new Vector2(Xoffset * ClimbFactor, Yoffset * Time.time * scrollSpeed));		
 		// ClimbFactor changes 0.01 per frame while held, so the horizontal scroll rate depends on
 		// frame rate.
 		ClimbFactor = ClimbFactor + PlusClimbFactor;
 		
-		Vector2 texoffset = renderer.material.GetTextureOffset("_MainTex");
-		TexVect2 = texoffset;
+		TexVect2 = renderer.material.GetTextureOffset("_MainTex");
 		
 		}else if(Input.GetAxis("HarHor") < -0.5){
 		
-		renderer.material.SetTextureOffset ("_MainTex", new Vector2(Xoffset * 1.00f * ClimbFactor, Yoffset * Time.time * scrollSpeed));
+		renderer.material.SetTextureOffset ("_MainTex", new Vector2(Xoffset * ClimbFactor, Yoffset * Time.time * scrollSpeed));
 		ClimbFactor = ClimbFactor - PlusClimbFactor;
 		
-		Vector2 texoffset = renderer.material.GetTextureOffset("_MainTex");
-		TexVect2 = texoffset;
+		TexVect2 = renderer.material.GetTextureOffset("_MainTex");
 		
 				
 		}else{	
