@@ -171,14 +171,13 @@ public IEnumerator  Die(){
 
 
 	PlayerDied = true; 
-	float tempf = ClipLegth + 1.4f;
 	
 	// BlobShadow.blobShadow must be set before the player dies.
 	BlobShadow.blobShadow.Die();
 		///trigger blinky anime delay then suicide
 		anim.Play("DieAir");
 		
-		yield return new WaitForSeconds(tempf);
+		yield return new WaitForSeconds(ClipLegth + 1.4f);
 	
 		Destroy(gameObject);
 	}
