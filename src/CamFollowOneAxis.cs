@@ -4,14 +4,14 @@ public class CamFollowOneAxis : MonoBehaviour {
 	
 	
 	public Transform target;
-	private float yVelocity = 0.0f;
+	private float zVelocity = 0.0f;
 	public float smoothTime = 0.3f;
 	
 	void Update () {
 		// Eases only z toward the target, over about smoothTime seconds; x and y stay where they
 		// are.
-		float y =Mathf.SmoothDamp(transform.position.z, target.position.z, ref yVelocity,smoothTime); 
-		transform.position = new Vector3(transform.position.x, transform.position.y, y);
+		float z =Mathf.SmoothDamp(transform.position.z, target.position.z, ref zVelocity,smoothTime); 
+		transform.position = new Vector3(transform.position.x, transform.position.y, z);
 		
 	}
 }

@@ -6,7 +6,7 @@ public class Harrier_Camera_Logic : MonoBehaviour {
 	private Vector3 Left;
 	private Vector3 Right;
 	private Vector3 Perfectly_StraightCam;
-	private float yVelocity = 0;
+	private float zVelocity = 0;
 	
 	private float CamRot_Max = 26f;
 	
@@ -27,16 +27,16 @@ public class Harrier_Camera_Logic : MonoBehaviour {
 	}
 	
 	void FixedUpdate(){
-		// Scaled by the fixed step, so the tilt equals input times step times speed times test.
+		// Scaled by the fixed step, so the angle set equals input times step times speed times tilt.
 		float InputCheck = -Input.GetAxis("Horizontal")* Time.deltaTime;
-		float test = transform.eulerAngles.z;
-		test=	Mathf.SmoothDampAngle(transform.eulerAngles.z,test,ref yVelocity, smoothTime);
+		float tilt = transform.eulerAngles.z;
+		tilt=	Mathf.SmoothDampAngle(transform.eulerAngles.z,tilt,ref zVelocity, smoothTime);
 		
-		test = Mathf.Clamp(test, Right.z, Left.z);
+		tilt = Mathf.Clamp(tilt, Right.z, Left.z);
 		
 		// The angle is rebuilt each step, not accumulated, so with no horizontal input z becomes 0
 		// and the camera snaps level.
-		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y,test * InputCheck * speed);
+		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y,tilt * InputCheck * speed);
 	
 	}
 	
