@@ -55,7 +55,7 @@ public class PingPongPrefab : MonoBehaviour {
 		private float Button_RelaxTime_Holder = 0.0f;
 		public float Button_RelaxTime = 0.7f;
 		
-		private bool Tocuhing;
+		private bool Touching;
 		public GameObject EwCoolLight;
 		private Vector3 target;
 		
@@ -66,7 +66,7 @@ public class PingPongPrefab : MonoBehaviour {
 	
 
 		
-		if(MoveOrNo && !Tocuhing){
+		if(MoveOrNo && !Touching){
 		if(Mover1.position == Mover1_B.position){
 		target = Mover1_A.position;
 
@@ -93,12 +93,12 @@ public class PingPongPrefab : MonoBehaviour {
 		MoveOrNo = true;	
 			
 			
-		float SwitchHere = Vector3.Distance(Point.position, transform.position);
+		float PointDistance = Vector3.Distance(Point.position, transform.position);
 		
 		
-		if(SwitchHere < Switch_Distance){
-			// Once Tocuhing is set, nothing in this script moves the mover again.
-			Tocuhing = true;
+		if(PointDistance < Switch_Distance){
+			// Once Touching is set, nothing in this script moves the mover again.
+			Touching = true;
 			EwCoolLight.SetActive(true);
 			
 			
