@@ -33,7 +33,7 @@ public class HUman2dController : MonoBehaviour {
 	private Animator anim;
 	
 	/******AUDIO**********/
-	private float HowHigh;
+	private float StartX;
 	
 	private bool JetPackSoungGate = true;
 	public float JetPackSoundVol = 0.3f;
@@ -66,7 +66,7 @@ public class HUman2dController : MonoBehaviour {
 		TimeTillNextDash_Holder = TimeTillNextDash + Time.time;
 		
 		hUman2dController = this;
-		HowHigh = transform.position.x;
+		StartX = transform.position.x;
 		
 		anim = GetComponent<Animator>();
 			

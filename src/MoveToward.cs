@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MoveToward : MonoBehaviour {
 	GameObject Player; 
-	Transform target1;
+	Transform target;
 	public float speed;
 	float Ymover ;
 	float Xmover;
@@ -10,15 +10,15 @@ public class MoveToward : MonoBehaviour {
 	void Start () {
 		// Needs a scene object named exactly "Player"; the target is looked up once here.
 		Player = GameObject.Find("Player");
-		target1 = Player.transform;
+		target = Player.transform;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Each axis moves at most speed * deltaTime per frame and stops exactly on the player's x
 		// and y; z is never changed.
-		Xmover = Mathf.MoveTowards(transform.position.x, target1.position.x, speed * Time.deltaTime);
-		Ymover = Mathf.MoveTowards(transform.position.y, target1.position.y, speed * Time.deltaTime);
+		Xmover = Mathf.MoveTowards(transform.position.x, target.position.x, speed * Time.deltaTime);
+		Ymover = Mathf.MoveTowards(transform.position.y, target.position.y, speed * Time.deltaTime);
 		
 		transform.position = new Vector3(Xmover, Ymover, transform.position.z);
 		

@@ -145,8 +145,8 @@ public class PointSystem : MonoBehaviour
 			case 3:
 
 				// For example, a target of 10 with 3 coins shows 7.
-				int HowManyCoinsPlayerMustCollect = HowManyCoinsMustPlayerCollect - HowMany_CoinsPlayerHas;
-				Coin_CountCountText.text = string.Empty + HowManyCoinsPlayerMustCollect;
+				int CoinsLeft = HowManyCoinsMustPlayerCollect - HowMany_CoinsPlayerHas;
+				Coin_CountCountText.text = string.Empty + CoinsLeft;
 
 				if(HowMany_CoinsPlayerHas >= HowManyCoinsMustPlayerCollect)
 				{
