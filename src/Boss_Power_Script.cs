@@ -107,9 +107,9 @@ public class Boss_Power_Script : MonoBehaviour {
 			ClipGate =true;
 		}
 	}
-	 void OnTriggerEnter(Collider Attacking_Enemy)
+	 void OnTriggerEnter(Collider other)
 	{
-		// Any trigger entering counts as a hit, and the parameter name does not filter by object.
+		// Any trigger entering counts as a hit, whatever the object.
 		LowerPower();
 	}
 	private void RaisePower()
