@@ -15,7 +15,7 @@ public class PointSystem : MonoBehaviour
 	public GameObject Object_Coin_CountCountText;
 	public int HowMany_CoinsPlayerHas;
 	int HowManyCoinsMustPlayerCollect = 10;
-	int Revert_HowMany_CoinsToCollect = new int();
+	int Revert_HowMany_CoinsToCollect;
 	public Text MinionCountText;
 	public GameObject MinionCountObject;
 

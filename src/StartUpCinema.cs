@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class StartUpCinema : MonoBehaviour
 {
-	public int ShowMeFactor = new int();
+	public int ShowMeFactor;
 	public Texture2D pic1;
 	public Texture2D pic2;
 	public Texture2D pic3;
