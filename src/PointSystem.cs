@@ -41,12 +41,6 @@ public class PointSystem : MonoBehaviour
 		{	
 			HarrierStageOrNo = HarrierGameManager.harrierGameManager.HarrierStageOrNo;
 
-			if(HarrierStageOrNo == true)
-			{
-				MinionCountObject.SetActive(true);
-				Object_Coin_CountCountText.SetActive(false);
-			}
-
 			MinionCountObject.SetActive(true);
 
 			Object_Coin_CountCountText.SetActive(HarrierStageOrNo == false);		
